@@ -1,0 +1,20 @@
+using UnityEngine;
+
+public class cameraBehaviour : MonoBehaviour {
+
+    // Use this for initialization
+    void Start () {
+		
+	}
+	
+	// Update is called once per frame
+	void Update () {
+        float yaxis = Input.GetAxis("Mouse X");
+
+        Vector3 yaxes = new Vector3(0.0F, yaxis, 0.0F);
+        transform.Rotate(yaxes);       
+
+
+
+    }
+}
