@@ -15,6 +15,7 @@ public class turnOnVFX : MonoBehaviour {
 	}
 
     public void turnOn(float timeToDelayVFX) {
+        StartCoroutine(waitToStart(timeToDelayVFX));
     }
 
     IEnumerator waitToStart(float timeToDelayVFX) {

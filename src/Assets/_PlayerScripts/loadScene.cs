@@ -36,7 +36,7 @@ public class loadScene : MonoBehaviour
         // The Application loads the Scene in the background as the current Scene runs.
         // This is particularly good for creating loading screens.
 
-        asyncLoad = SceneManager.LoadSceneAsync(1);
+        asyncLoad = SceneManager.LoadSceneAsync(sceneIndex);
 
         // Wait until the asynchronous scene fully loads
         while (!asyncLoad.isDone)
