@@ -160,6 +160,8 @@ public class jobTests
         groundView();
         run("touch 100 540", "touch 300 740");
         Assert.Equal(90, at("MainCamera").eulerAngles.y, 1);
+        run("touch 100 540 960 540", "touch 100 540 1060 540");
+        Assert.Equal(80.6f, at("MainCamera").eulerAngles.y, 1);
     }
 
     [Fact]
@@ -184,6 +186,8 @@ public class jobTests
         Assert.Equal(26.57f * Mathf.PI / 4, at("Scene").eulerAngles.y, 1);
         run("frame", "click Go2", "frame 120", "touch 900 500 1100 500", "touch 900 550 1100 450");
         Assert.Equal(0, at("Scene").eulerAngles.y, 1);
+        run("frame", "touch 950 500 1050 500", "touch 950 600 1050 600");
+        Assert.Equal(0, at("MainCamera").localRotation.eulerAngles.x, 1);
     }
 
     [Fact]
@@ -229,6 +233,7 @@ public class jobTests
     [Fact]
     public void narrationSwitchesOffAndOnAndPlaysTheCurrentClip()
     {
+        Assert.Equal("Narration13", get<AudioSource>("Narration").clip.name);
         run("click AudioButton");
         Assert.Equal("Audio off", get<Image>("AudioButton").sprite.name);
         Assert.False(get<toggleImages>("AudioButton").userWantsAudio());
@@ -265,6 +270,10 @@ public class jobTests
         Assert.False(get<Image>("InfoTab").enabled || get<Image>("ScriptureTab").enabled);
         Assert.Equal(1, get<Text>("MediaTabText").color.r);
         Assert.Equal(0.5f, get<Text>("InfoTabText").color.r);
+        run("click ScriptureTab");
+        Assert.False(get<Image>("MediaTab").enabled || get<Image>("InfoTab").enabled);
+        run("click InfoTab");
+        Assert.False(get<Image>("MediaTab").enabled || get<Image>("ScriptureTab").enabled);
         run("click Photo");
         Assert.True(find("FrontImage").activeSelf);
         Assert.Equal("Photo 13", get<Image>("Picture").sprite.name);
