@@ -32,12 +32,11 @@ public static class sceneBuilder
     }
 
     // an Image over the screen's columns from left to right
-    static Image image(GameObject g, float left = 0, float right = 0)
+    static void image(GameObject g, float left = 0, float right = 0)
     {
         var i = g.AddComponent<Image>();
         i.screenMin = new Vector2(left, 0);
         i.screenMax = new Vector2(right, right > left ? Screen.height : 0);
-        return i;
     }
 
     static Button button(string name, GameObject parent, UnityAction click)

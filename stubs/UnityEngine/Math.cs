@@ -114,8 +114,7 @@ namespace UnityEngine
             }
         }
 
-        static float degrees(float radians) => Mathf.Repeat(Mathf.Repeat(radians * Mathf.Rad2Deg, 360), 360);
-        public override string ToString() => eulerAngles.ToString();
+        static float degrees(float radians) => Mathf.Repeat(radians * Mathf.Rad2Deg, 360);
     }
 
     public struct Color
