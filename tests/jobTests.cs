@@ -133,7 +133,11 @@ public class jobTests
     [Fact]
     public void backToTheSkyTurnsThePlayerBackTo90Degrees()
     {
-        run("click Go2", "frame 120", "click AngelView", "frame 60");
+        run("click Go2", "frame 120", "touch 960 540", "touch 1060 640", "frame");
+        var look = at("MainCamera").eulerAngles;
+        run("click AngelView");
+        near(look, at("MainCamera").eulerAngles);
+        run("frame 60");
         Assert.Equal(90, at("Player").eulerAngles.y, 1);
         near(Vector3.zero, at("Player").position);
     }

@@ -137,7 +137,7 @@ public class changeView : MonoBehaviour
         Debug.Log("fixing rotation");
         float yPos = parent.localRotation.eulerAngles.y - 90.0f;
         parent.localRotation = Quaternion.Euler(0, 90f, 0);
-        myTransform.localRotation = Quaternion.Euler(myTransform.localRotation.x, yPos, myTransform.localRotation.z);
+        myTransform.localRotation = Quaternion.Euler(myTransform.localRotation.eulerAngles.x, yPos + myTransform.localRotation.eulerAngles.y, myTransform.localRotation.eulerAngles.z);
     }
 
 }
