@@ -61,7 +61,7 @@ public class changeView : MonoBehaviour
 
     public void toBirdEyeView(bool unlockRotation)
     {
-		NewMethod(unlockRotation);
+		setUseRotation(unlockRotation);
 		if (parent.localRotation.eulerAngles.y > 90.5f || parent.localRotation.eulerAngles.y < 89.5f)
         {
             Debug.Log(parent.localRotation.eulerAngles.y);
@@ -94,7 +94,7 @@ public class changeView : MonoBehaviour
         move = true;
     }
 
-	private void NewMethod(bool unlockRotation)
+	private void setUseRotation(bool unlockRotation)
 	{
 		useRotation = unlockRotation;
 	}
