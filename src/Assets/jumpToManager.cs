@@ -40,7 +40,7 @@ public class jumpToManager : MonoBehaviour {
         camfade = GameObject.Find("UI").GetComponent<fadeManager>();
         myAnimations = GetComponent<animationController>();
         playerTransform = GetComponent<playerManager>().player.transform;
-        camTranform = playerTransform.GetChild(0).transform;
+        camTranform = playerTransform.GetChild(0);
         playerCollider = playerTransform.gameObject.GetComponent<CapsuleCollider>();
     }
 

@@ -31,7 +31,7 @@ public class animationController : MonoBehaviour
         if (animations[currentAnimation] != null)
         {
             animations[currentAnimation].GetComponent<Animator>().SetBool("start", false);
-            animations[currentAnimation].gameObject.SetActive(false);
+            animations[currentAnimation].SetActive(false);
         }
     }
 
@@ -39,7 +39,7 @@ public class animationController : MonoBehaviour
     {
         if (animations[currentAnimation] != null)
         {
-            animations[currentAnimation].gameObject.SetActive(true);
+            animations[currentAnimation].SetActive(true);
             animations[currentAnimation].GetComponent<Animator>().SetBool("start", true);
             animations[currentAnimation].GetComponent<Animator>().speed = 1;
         }

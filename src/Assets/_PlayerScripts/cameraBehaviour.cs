@@ -11,8 +11,7 @@ public class cameraBehaviour : MonoBehaviour {
 	void Update () {
         float yaxis = Input.GetAxis("Mouse X");
 
-        Vector3 yaxes = new Vector3(0.0F, yaxis, 0.0F);
-        transform.Rotate(yaxes);       
+        transform.Rotate(new Vector3(0.0F, yaxis, 0.0F));       
 
 
 

@@ -131,10 +131,8 @@ public class oneFingerMovement : MonoBehaviour
 
     void rotateCamera()
     {
-    	float y = (secondpoint.y - firstpoint.y);
-
         yAngle = yAngTemp - (secondpoint.x - firstpoint.x) * 180.0f / Screen.width;
-        xAngle = xAngTemp + (y)*90.0f / Screen.height;
+        xAngle = xAngTemp + (secondpoint.y - firstpoint.y) * 90.0f / Screen.height;
        
        
         transform.GetChild(0).rotation = Quaternion.Euler(xAngle, yAngle, 0.0f);
@@ -146,7 +144,7 @@ public class oneFingerMovement : MonoBehaviour
         // Create PointerEventData for the current EventSystem
         PointerEventData current = new PointerEventData(EventSystem.current);
         // Set required parameters, in this case, touch position
-        current.position = new Vector2(t.position.x, t.position.y);
+        current.position = t.position;
         // Create list to receive all results
         List<RaycastResult> results = new List<RaycastResult>();
         // Raycast it

@@ -26,7 +26,7 @@ public class pinchZoom : MonoBehaviour
     bool IsPointerOverUIObject(Touch t)
     {
         PointerEventData current = new PointerEventData(EventSystem.current);
-        current.position = new Vector2(t.position.x, t.position.y);
+        current.position = t.position;
         List<RaycastResult> results = new List<RaycastResult>();
         EventSystem.current.RaycastAll(current, results);
         return results.Count > 0;

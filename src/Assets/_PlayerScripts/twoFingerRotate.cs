@@ -76,7 +76,7 @@ public class twoFingerRotate : MonoBehaviour
         // Create PointerEventData for the current EventSystem
         PointerEventData current = new PointerEventData(EventSystem.current);
         // Set required parameters, in this case, touch position
-        current.position = new Vector2(t.position.x, t.position.y);
+        current.position = t.position;
         // Create list to receive all results
         List<RaycastResult> results = new List<RaycastResult>();
         // Raycast it
