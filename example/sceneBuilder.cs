@@ -1,4 +1,4 @@
-// The start builds the app's two sceneBuilder in code, as Unity would load them from scene files
+// The start builds the app's two scenes in code, as Unity would load them from scene files
 // (../shared/scene.md lists them); art and data are plain placeholders named by location.
 using System;
 using System.Linq;
